@@ -41,8 +41,9 @@ public class ConfirmationPanel : MonoBehaviour {
 			Resources.UnloadUnusedAssets();
 		break;
 		case 2:
-			// Case 2 keeps the panel open and only shows the label.
+			// Case 2 keeps the panel open, shows the label and opens the shop over it.
 			NotEnoughCoinsLbl.SetActive(true);
+			Singleton<Ref_Controller>.Instance.vehicleSelection_Ref.ShopPanelEnable("Shop_Panel_ConfirmationPanel");
 			Resources.UnloadUnusedAssets();
 		break;
 		}
@@ -55,14 +56,14 @@ public class ConfirmationPanel : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// buyCoins deducts the price when it succeeds, so this check already spends the coins. Only
-	/// vehicle indexes 1 and 2 can enable Buy.
+	/// Only vehicle indexes 1 and 2 can enable Buy, and only when the coins cover the price; the
+	/// check spends nothing.
 	/// </summary>
 	public void CheckToEnableBtn()
 	{
-		if(VehicleSelection.vehicleIndex==1 && (Singleton<Shop>.Instance.buyCoins(Singleton<Ref_Controller>.Instance.vehicleSelection_Ref.vehiclePriceList[VehicleSelection.vehicleIndex])))
+		if(VehicleSelection.vehicleIndex==1 && (Singleton<StoreManager>.Instance.canBuyItem(Singleton<Ref_Controller>.Instance.vehicleSelection_Ref.vehiclePriceList[VehicleSelection.vehicleIndex])))
 		{EnableBtn(true,false);}
-		else if(VehicleSelection.vehicleIndex==2 && (Singleton<Shop>.Instance.buyCoins(Singleton<Ref_Controller>.Instance.vehicleSelection_Ref.vehiclePriceList[VehicleSelection.vehicleIndex])))
+		else if(VehicleSelection.vehicleIndex==2 && (Singleton<StoreManager>.Instance.canBuyItem(Singleton<Ref_Controller>.Instance.vehicleSelection_Ref.vehiclePriceList[VehicleSelection.vehicleIndex])))
 		{EnableBtn(true,false);}
 		else
 		{EnableBtn(false,true);}

@@ -140,6 +140,7 @@ public class MainMenuUiController : MonoBehaviour
 
 		if (Constants.isSoundOn ())
 						audio.PlayOneShot (clickClip, 1);
+		GameObject.FindWithTag ("IAB").GetComponent<OpenIABTest> ().purchaseRemoveAds ();
 	}
 
 	public void Game1Pressed(){
@@ -239,7 +240,8 @@ public class MainMenuUiController : MonoBehaviour
 				if (adState.Equals ("incentivized_result_complete")) {
 					AwradedPanel.SetActive(true);
 					Singleton<Shop>.Instance.AddCoins(300);
-					Singleton<Ref_Controller>.Instance.vehicleSelection_Ref.TotalCoinsUpdate();
+					if (Singleton<Ref_Controller>.Instance.vehicleSelection_Ref != null)
+						Singleton<Ref_Controller>.Instance.vehicleSelection_Ref.TotalCoinsUpdate();
 					print ("successfully add coins");
 					Debug.Log("HeyzapAds incentivized_result_complete");
 				}

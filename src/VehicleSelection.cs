@@ -284,12 +284,10 @@ public class VehicleSelection : MonoBehaviour {
 		if(vehicleIndex == 1 && Singleton<Shop>.Instance.buyCoins(vehiclePriceList[vehicleIndex])){
 			Color_Panel.SetActive(true);
 			LockPanel.SetActive(false);
-			Singleton<Shop>.Instance.DecrementCoins(vehiclePriceList[vehicleIndex]);
 
 		}else if(vehicleIndex == 2 && Singleton<Shop>.Instance.buyCoins(vehiclePriceList[vehicleIndex])){
 			Color_Panel.SetActive(true);
 			LockPanel.SetActive(false);
-			Singleton<Shop>.Instance.DecrementCoins(vehiclePriceList[vehicleIndex]);
 		}
 		Parent3D(true);
 
@@ -305,9 +303,9 @@ public class VehicleSelection : MonoBehaviour {
         confirmationObj.transform.parent = Parent.transform;
         confirmationObj.transform.localPosition = new Vector3(0, 0, 0);
         confirmationObj.transform.localScale = new Vector3(1, 1, 1);
-		if(vehicleIndex == 1 && Singleton<Shop>.Instance.buyCoins(vehiclePriceList[vehicleIndex])){
+		if(vehicleIndex == 1 && Singleton<StoreManager>.Instance.canBuyItem(vehiclePriceList[vehicleIndex])){
 			confirmationObj.GetComponent<ConfirmationPanel>().EnableBtn(true,false);
-		}else if(vehicleIndex == 2 && Singleton<Shop>.Instance.buyCoins(vehiclePriceList[vehicleIndex])){
+		}else if(vehicleIndex == 2 && Singleton<StoreManager>.Instance.canBuyItem(vehiclePriceList[vehicleIndex])){
 			confirmationObj.GetComponent<ConfirmationPanel>().EnableBtn(true,false);
 		}else{
 			confirmationObj.GetComponent<ConfirmationPanel>().EnableBtn(false,true);
