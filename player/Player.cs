@@ -27,7 +27,12 @@ public static partial class Player
 
     public static void Run(string line)
     {
-        var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        try { Command(line.Split(' ', StringSplitOptions.RemoveEmptyEntries)); }
+        catch (FormatException) { Engine.Log("unknown command: " + line); }
+    }
+
+    static void Command(string[] words)
+    {
         if (words.Length == 0) return;
         switch (words[0])
         {
@@ -63,7 +68,7 @@ public static partial class Player
                 foreach (var pref in PlayerPrefs.All) Engine.Log(pref.Key + " = " + pref.Value);
                 break;
             default:
-                Engine.Log("unknown command: " + line);
+                Engine.Log("unknown command: " + string.Join(" ", words));
                 break;
         }
     }
