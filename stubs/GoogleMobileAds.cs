@@ -1,6 +1,5 @@
 // Stand-in for the Google Mobile Ads plug-in (GoogleMobileAds.Api): banners and interstitials that load when asked and log each call.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace GoogleMobileAds.Api
@@ -20,13 +19,11 @@ namespace GoogleMobileAds.Api
 
     public class AdRequest
     {
-        public readonly List<string> keywords = new List<string>();
-
         public class Builder
         {
             readonly AdRequest request = new AdRequest();
             public Builder AddTestDevice(string deviceId) => this;
-            public Builder AddKeyword(string keyword) { request.keywords.Add(keyword); return this; }
+            public Builder AddKeyword(string keyword) => this;
             public Builder SetGender(Gender gender) => this;
             public Builder SetBirthday(DateTime birthday) => this;
             public Builder TagForChildDirectedTreatment(bool tag) => this;

@@ -13,7 +13,6 @@ namespace UnityEngine
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
-        public override string ToString() => $"({x}, {y}, {z})";
     }
 
     public struct Quaternion
@@ -91,19 +90,10 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool loop, playOnAwake = true, isPlaying;
+        public bool loop, playOnAwake = true;
 
-        public void Play()
-        {
-            isPlaying = true;
-            Engine.Log("[audio] play " + clip?.name + (loop ? " (loop)" : ""));
-        }
-
-        public void Stop()
-        {
-            isPlaying = false;
-            Engine.Log("[audio] stop " + clip?.name);
-        }
+        public void Play() => Engine.Log("[audio] play " + clip?.name + (loop ? " (loop)" : ""));
+        public void Stop() => Engine.Log("[audio] stop " + clip?.name);
 
         public void PlayOneShot(AudioClip clip, float volumeScale = 1) => Engine.Log("[audio] play " + clip?.name);
     }
