@@ -40,7 +40,7 @@ public static partial class Player
     static GameObject Body(GameObject vehicle)
     {
         Add<MeshRenderer>("body", vehicle).materials = new[] { new Material { name = "glass" }, new Material { name = "paint" } };
-        return vehicle.transform.FindChild("body").gameObject;
+        return vehicle;
     }
 
     static GameObject PopUp(string name) => Engine.Prefab(null, () => Obj(name).AddComponent<PopUps>().gameObject);
@@ -135,7 +135,7 @@ public static partial class Player
         selection.LockPanel = Obj("LockPanel", selection.Parent);
         Add<UILabel>("VehiclePrice", Obj("Price", selection.LockPanel));
         selection.Parent_3d = Obj("Parent_3d", root);
-        selection.vehiclesList = Enumerable.Range(0, 3).Select(i => Body(Add<VehicleRotation>("Vehicle" + i, selection.Parent_3d).gameObject).transform.parent.gameObject).ToArray();
+        selection.vehiclesList = Enumerable.Range(0, 3).Select(i => Body(Add<VehicleRotation>("Vehicle" + i, selection.Parent_3d).gameObject)).ToArray();
         selection.vehicleColorList = Colours();
         selection.ShopPrefab = shopPanel;
         selection.ConfirmationPrefab = confirmationPanel;

@@ -66,12 +66,7 @@ namespace UnityEngine
             var c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
             components.Add(c);
-            if (Engine.building == 0 && activeInHierarchy)
-            {
-                c.awoken = true;
-                Engine.Send(c, "Awake");
-                if (Engine.Enabled(c)) Engine.Send(c, "OnEnable");
-            }
+            if (Engine.building == 0) Engine.Wake(this, false);
             return c;
         }
 
