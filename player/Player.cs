@@ -37,6 +37,7 @@ public static partial class Player
         switch (words[0])
         {
             case "click" when words.Length >= 3:
+                Engine.StartScripts();
                 if (Found(words[1]) is GameObject target)
                 {
                     if (words.Length > 3) target.SendMessage(words[2], int.Parse(words[3]));
@@ -53,6 +54,7 @@ public static partial class Player
             case "hit" when words.Length == 3:
             case "enter" when words.Length == 3:
             case "exit" when words.Length == 3:
+                Engine.StartScripts();
                 if (Found(words[1]) is GameObject a && Found(words[2]) is GameObject b)
                 {
                     bool made = words[0] == "hit" ? Engine.Contact(a, b, "OnCollisionEnter") && Engine.Contact(a, b, "OnCollisionExit")

@@ -88,9 +88,7 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = Time.timeScale / 60f;
             time += Time.deltaTime;
-            var live = objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components).Where(c => c is MonoBehaviour).ToArray();
-            foreach (var c in live)
-                if (!c.started && Running(c)) { c.started = true; Send(c, "Start"); }
+            var live = StartScripts();
             foreach (var c in live)
                 if (c.started && Running(c)) Send(c, "Update");
             var later = nextFrame;
@@ -118,6 +116,15 @@ namespace UnityEngine
                 levelToLoad = null;
                 Load(level);
             }
+        }
+
+        // Starts the scripts that have not started yet, as at the top of a frame; returns the live scripts.
+        public static Component[] StartScripts()
+        {
+            var live = objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components).Where(c => c is MonoBehaviour).ToArray();
+            foreach (var c in live)
+                if (!c.started && Running(c)) { c.started = true; Send(c, "Start"); }
+            return live;
         }
 
         static bool Running(Component c) => !c.destroyed && c.gameObject.activeInHierarchy && Enabled(c);

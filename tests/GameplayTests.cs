@@ -168,6 +168,8 @@ public class GameplayTests : PlayerTest
         Assert.Contains("[scene] GamePlayScene", Play("click LevelComplete NextPressed"));
         Assert.Equal(2, Singleton<GameController>.Instance.SelectedLevel);
         Assert.Equal(2, Refs.gameManager_Ref.TotalNoOfCustomer());
+        Assert.DoesNotContain("Exception", Play("click CarControlSettings ButtonsControl"));
+        Assert.NotNull(Obj("PickPopUp"));
     }
 
     [Fact]
