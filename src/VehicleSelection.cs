@@ -289,6 +289,7 @@ public class VehicleSelection : MonoBehaviour {
 			Color_Panel.SetActive(true);
 			LockPanel.SetActive(false);
 		}
+		TotalCoinsUpdate();
 		Parent3D(true);
 
     }

@@ -59,6 +59,7 @@ public class SelectionTests : PlayerTest
         Assert.Equal(10000, Coins);
         Play("click VehicleSelection BuyVehicleClicked", "click ConfirmationPanel BuyBtnClicked", "wait 0.2");
         Assert.Equal(6000, Coins);
+        Assert.Equal("6000", Get<UILabel>("Coins").text);
         Assert.Equal(1, PlayerPrefs.GetInt("vehicle1"));
         Assert.NotNull(Obj("Color_Panel"));
     }
