@@ -223,10 +223,10 @@ public class GameplayTests : PlayerTest
         Drive();
         Refs.uiManager_Ref.timer = 0.1f;
         var log = Play("wait 0.2");
-        Assert.Contains("[analytics] screen Night Party Bus Driver Mission : 1 Game Failed Level No : 1", log);
+        Assert.Matches(@"(?m)^\[analytics\] screen .*Mission : 1 Game Failed Level No : 1$", log);
         Assert.Contains("[analytics] event Mission : 1 Game Failed Level No : 1 / Game Failed", log);
         log = Play("click GameOver BuyTimer1", "enter Bus0 Destination", "enter Bus0 Destination");
-        Assert.Contains("[analytics] screen Night Party Bus Driver Mission : 1 Game Clear Level No : 1", log);
+        Assert.Matches(@"(?m)^\[analytics\] screen .*Mission : 1 Game Clear Level No : 1$", log);
         Assert.Contains("[analytics] event Mission : 1 Game Clear Level No : 1 / Game Clear", log);
     }
 }

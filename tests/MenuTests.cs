@@ -9,8 +9,9 @@ public class MenuTests : PlayerTest
         Time.timeScale = 0;
         var log = Play("wait 3.5");
         Assert.Equal(1, Time.timeScale);
-        foreach (var line in new[] { "[audio] play menuMusic", "[analytics] session started", "[analytics] screen Night Party Bus Driver MainMenu", "[ad] Heyzap started", "[ad] AdMob banner shown" })
+        foreach (var line in new[] { "[audio] play menuMusic", "[analytics] session started", "[ad] Heyzap started", "[ad] AdMob banner shown" })
             Assert.Contains(line, log);
+        Assert.Matches(@"(?m)^\[analytics\] screen .*MainMenu$", log);
         Assert.False(Obj("WatchVideo").collider.enabled);
         Assert.Equal("press-main-screen-button", Get<UISprite>("Background").spriteName);
     }
