@@ -80,6 +80,8 @@ public class GameplayTests : PlayerTest
         log = Play("click UI ShowPauseUI", "click PauseUI Home");
         Assert.Contains("[scene] MainMenu", log);
         Assert.Contains("[ad] AdMob interstitial load", log);
+        Play("wait 0.1");
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
